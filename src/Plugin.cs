@@ -45,10 +45,10 @@ namespace EasyDeliveryFurry
 
         private static string Unescape(string s)
         {
-            // The backslash pair is turned back last, so an escaped backslash followed by n cannot
-            // become a newline.
-            return s.Replace("\\n", "\n").Replace("\\t", "\t")
-                    .Replace("\\\\", "\\");
+            // Each backslash pair is held aside as \0 and turned back last, so an escaped backslash
+            // followed by n or t stays a backslash and the letter.
+            return s.Replace("\\\\", "\0").Replace("\\n", "\n").Replace("\\t", "\t")
+                    .Replace("\0", "\\");
         }
 
         private static string Simple(string s)

@@ -18,11 +18,12 @@ public class PluginTests
             "",
             "Tab\tx\ty",
             "Line1\\n Line2\tСтрока1\\nСтрока2",
+            "C:\\\\tmp\tпуть",
         });
         Wake(new Plugin());
-        List<string> game = Table("Hi", "Hi", "Tab", "Line1\nLine2");
+        List<string> game = Table("Hi", "Hi", "Tab", "Line1\nLine2", "C:\\tmp");
         List<string> other = Table("Hi", "Hi");
-        Assert.Equal(new[] { "Hi", "Привет", "Tab", "Строка1\nСтрока2" }, game);
+        Assert.Equal(new[] { "Hi", "Привет", "Tab", "Строка1\nСтрока2", "путь" }, game);
         Assert.Equal(new[] { "Hi", "Hi" }, other);
     }
 
