@@ -1,5 +1,6 @@
 // Stand-in for BepInEx, the mod loader that adds the plugin to the game.
 using System;
+using System.Reflection;
 using BepInEx.Logging;
 using UnityEngine;
 
@@ -29,8 +30,7 @@ namespace BepInEx
         {
             // The plugin's DLL and the name from its attribute, as BepInEx gives them.
             Info = new PluginInfo { Location = GetType().Assembly.Location };
-            Logger = new ManualLogSource(((BepInPlugin)Attribute.GetCustomAttribute(
-                GetType(), typeof(BepInPlugin))).Name);
+            Logger = new ManualLogSource(GetType().GetCustomAttribute<BepInPlugin>().Name);
         }
     }
 }

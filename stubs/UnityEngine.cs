@@ -1,4 +1,4 @@
-// Stand-in for Unity's MonoBehaviour; Unity itself calls Awake, here the caller does.
+// Stand-in for Unity's MonoBehaviour.
 namespace UnityEngine
 {
     public class MonoBehaviour

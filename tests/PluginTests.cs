@@ -29,11 +29,11 @@ public class PluginTests
 
     private static List<string> Table(params string[] row)
     {
+        var list = new List<string>(row);
         var table = new LocalizationDictionary();
-        table.localizationDictionary = new Dictionary<string, List<string>>();
-        table.localizationDictionary["key"] = new List<string>(row);
+        table.localizationDictionary = new Dictionary<string, List<string>> { { "key", list } };
         Wake(table);
-        return table.localizationDictionary["key"];
+        return list;
     }
 
     // Unity calls the private Awake.
