@@ -33,8 +33,10 @@ namespace EasyDeliveryFurry
                     {
                         furry[Unescape(kv[0])] = Unescape(kv[1]);
                         // A second key with every space after a newline removed, so game text that
-                        // differs from the file only by that space still matches.
-                        furry[Simple(Unescape(kv[0]))] = Simple(Unescape(kv[1]));
+                        // differs from the file only by that space still matches. Only a key that
+                        // this changes gets one.
+                        if (Simple(Unescape(kv[0])) != Unescape(kv[0]))
+                            furry[Simple(Unescape(kv[0]))] = Simple(Unescape(kv[1]));
                     }
                 }
             }

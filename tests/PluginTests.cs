@@ -14,7 +14,7 @@ public class PluginTests
             Path.GetDirectoryName(typeof(Plugin).Assembly.Location), "furry.tsv"), new[]
         {
             "Hi\tOld",
-            "Hi\tПривет",
+            "Hi\tПри\\n вет",
             "",
             "Tab\tx\ty",
             "Line1\\n Line2\tСтрока1\\nСтрока2",
@@ -23,7 +23,7 @@ public class PluginTests
         Wake(new Plugin());
         List<string> game = Table("Hi", "Hi", "Tab", "Line1\nLine2", "C:\\tmp");
         List<string> other = Table("Hi", "Hi");
-        Assert.Equal(new[] { "Hi", "Привет", "Tab", "Строка1\nСтрока2", "путь" }, game);
+        Assert.Equal(new[] { "Hi", "При\n вет", "Tab", "Строка1\nСтрока2", "путь" }, game);
         Assert.Equal(new[] { "Hi", "Hi" }, other);
     }
 
