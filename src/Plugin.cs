@@ -60,7 +60,7 @@ namespace EasyDeliveryFurry
     }
 
     [HarmonyPatch(typeof(LocalizationDictionary), "Awake")]
-    internal static class Tables
+    internal static class TablePatch
     {
         private static void Postfix(LocalizationDictionary __instance)
         {
